@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class AimingC : MonoBehaviour {
+	
+	public Transform targetUI;
+
+	void Update () {
+
+		// Converts the world position to screen pixels each frame, so the HUD marker follows this
+		// object.
+		Vector3 screenPointPos = Camera.main.WorldToScreenPoint (transform.position);
+		targetUI.transform.position = screenPointPos;
+	}
+}
