@@ -27,10 +27,10 @@ public class CharacterPosition : MonoBehaviour
 		PlayerPrefs.SetFloat (PosKeyx, qms.players [gameplay.count].transform.position.x);
 		PlayerPrefs.SetFloat (PosKeyy, qms.players [gameplay.count].transform.position.y);
 		PlayerPrefs.SetFloat (PosKeyz, qms.players [gameplay.count].transform.position.z);
-		// These are quaternion x, y and z rather than Euler angles, and w is not stored.
-		PlayerPrefs.SetFloat (PosKeyxr, qms.players [gameplay.count].transform.rotation.x);
-		PlayerPrefs.SetFloat (PosKeyyr, qms.players [gameplay.count].transform.rotation.y);
-		PlayerPrefs.SetFloat (PosKeyzr, qms.players [gameplay.count].transform.rotation.z);
+		// Euler angles in degrees, as QuestManager.settingPositions reads them back.
+		PlayerPrefs.SetFloat (PosKeyxr, qms.players [gameplay.count].transform.eulerAngles.x);
+		PlayerPrefs.SetFloat (PosKeyyr, qms.players [gameplay.count].transform.eulerAngles.y);
+		PlayerPrefs.SetFloat (PosKeyzr, qms.players [gameplay.count].transform.eulerAngles.z);
 
 
 
