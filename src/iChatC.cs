@@ -257,7 +257,7 @@ public class iChatC : MonoBehaviour
 			// OffFriendMarker, with one coroutine started per entry.
 			beforeChatObjects.disableObject[i].GetComponent<bl_MiniMapItem>().Size = 0;
 
-			StartCoroutine(OffFriendMarker());
+			StartCoroutine(OffFriendMarker(i));
 		}
 	}
 
@@ -291,11 +291,11 @@ public class iChatC : MonoBehaviour
 		} 
 	}
 	
-	public IEnumerator OffFriendMarker()
+	public IEnumerator OffFriendMarker(int index)
 	{	
 		yield return new WaitForSeconds(0.3f);
 
-		beforeChatObjects.disableObject[0].SetActive(false);
+		beforeChatObjects.disableObject[index].SetActive(false);
 		
 		yield return new WaitForSeconds(0.3f);
 	}
