@@ -25,6 +25,11 @@ public class TimerMission : MonoBehaviour {
 		}
 	}
 
+	void Start()
+	{
+		SetTimer(maxTime, runTimer);
+	}
+
 	void Update()
 	{
 		if (runTimer) 																// if runtimer true
