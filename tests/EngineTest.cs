@@ -19,3 +19,30 @@ public abstract class EngineTest : IDisposable
 
 	public void Dispose() { Assert.Empty(Host.errors); }
 }
+
+/// <summary>The island as the game opens it: the scene built by the example, its first frame run.</summary>
+public abstract class IslandTest : EngineTest
+{
+	protected readonly Scenes s;
+	protected readonly QuestManager qm;
+	protected readonly M_Q_UI.QuestUI ui;
+
+	// A returning player: the tutorial was read, so the game opens with the HUD on.
+	protected IslandTest()
+	{
+		PlayerPrefs.SetInt("Tutorial", 0);
+		PlayerPrefs.SetInt("StorySet", 1);
+		s = Scenes.Island();
+		qm = s.questManager;
+		ui = s.gameManager.GetComponent<M_Q_UI>().questUI;
+		Host.Step();
+		qm.ButtonClickFun();
+	}
+
+	protected void Accept(GameObject questTrigger)
+	{
+		Scenes.Touch(s.player, questTrigger);
+		s.player.GetComponent<m_QuestTrigger>().QuestOpenbtn.onClick.Invoke();
+		ui.AcceptButton.onClick.Invoke();
+	}
+}

@@ -75,12 +75,14 @@ namespace UnityEngine
 			foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			return null;
 		}
+		// Only active objects are searched, as in Unity.
 		public T GetComponentInChildren<T>()
 		{
+			if (!activeInHierarchy) return default(T);
 			T found = GetComponent<T>();
 			if (found != null) return found;
 			foreach (Transform child in transform.children)
-				if (child.gameObject.activeInHierarchy && (found = child.gameObject.GetComponentInChildren<T>()) != null) return found;
+				if ((found = child.gameObject.GetComponentInChildren<T>()) != null) return found;
 			return default(T);
 		}
 
