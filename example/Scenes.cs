@@ -418,13 +418,13 @@ public class Scenes
 		thrower.projectile = s.chalk;
 		s.throwButton = Btn("Throw", s.canvas, s.gameManager.GetComponent<ControlEventHandler>().Throw);
 
-		s.teacher = Trigger("Teacher", room, "Teacher", new Vector3(0, 0, 20));
+		s.teacher = Trigger("Teacher", room, "Teacher", new Vector3(0, 0, 15));
 		TeacherAI teacher = s.teacher.AddComponent<TeacherAI>();
 		teacher.mainModel = Obj("Teacher model", s.teacher);
 		teacher.mainModel.AddComponent<Animator>();
 		teacher.targetStudent = s.player;
 		teacher.moveTo = Obj("Door", room);
-		teacher.moveTo.transform.position = new Vector3(10, 0, 20);
+		teacher.moveTo.transform.position = new Vector3(10, 0, 15);
 
 		TimerMission timer = Obj("Timer", room).AddComponent<TimerMission>();
 		timer.questM = s.questManager;
