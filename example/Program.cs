@@ -67,7 +67,7 @@ public static class Program
 		classroom.questManager.setQuestID(9);
 		classroom.throwButton.onClick.Invoke();
 		Host.Run(0.6f);
-		Show("Classroom: chalk thrown at the teacher, aim hidden: " + !classroom.aim.activeSelf);
+		Show("Classroom: chalk thrown, aim hidden: " + !classroom.aim.activeSelf);
 		Host.Run(3);
 		Show("Aim back: " + classroom.aim.activeSelf);
 
