@@ -86,11 +86,14 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public T AddComponent<T>() where T : Component, new()
+		public T AddComponent<T>() where T : Component, new() { return (T)AddComponent(typeof(T)); }
+
+		// Required components are added first, through the same path, so their scripts get the same lifecycle.
+		Component AddComponent(Type type)
 		{
-			foreach (RequireComponent r in typeof(T).GetCustomAttributes(typeof(RequireComponent), true))
-				if (GetComponent(r.type) == null) Attach((Component)Activator.CreateInstance(r.type));
-			T c = new T();
+			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+				if (GetComponent(r.type) == null) AddComponent(r.type);
+			Component c = (Component)Activator.CreateInstance(type);
 			// Adding a UI graphic turns the Transform into a RectTransform, as in Unity.
 			if (c is UI.Graphic && !(transform is RectTransform)) transformComponent = transform.ConvertTo(new RectTransform());
 			Attach(c);
