@@ -24,7 +24,6 @@ public static class Program
 		M_Q_UI.QuestUI questUI = island.gameManager.GetComponent<M_Q_UI>().questUI;
 		TutorialPanel tutorial = island.player.GetComponent<TutorialPanel>();
 		Host.Step();
-		qm.ButtonClickFun();
 		Show("Island. Tutorial: " + Open(island.gameManager.GetComponent<Tutorials>().tutorialPanel) + ", coins " + qm.ShowCoins.text);
 		for (int page = 0; page < 3; page++) island.gameManager.GetComponent<Tutorials>().tutorialOk();
 		Show("Tutorial read; apple sphere shown: " + qm.SphereApple.activeSelf);

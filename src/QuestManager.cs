@@ -183,6 +183,7 @@ public class QuestManager : MonoBehaviour
 		questM = GetComponent<QuestManager>();
 		dogsActive = GetComponent<dogsactive>();
     questTrigger = FindObjectOfType(typeof(m_QuestTrigger)) as m_QuestTrigger;
+    ButtonClickFun();
 		playerInputController = dogsActive.germanshepherds.GetComponent<PlayerInputControllerC>();
 		Screen.orientation = ScreenOrientation.LandscapeLeft;
 		
@@ -335,7 +336,7 @@ public class QuestManager : MonoBehaviour
           CollectCoins += 200;
           ShowCoins.text = CollectCoins.ToString();
           PlayerPrefs.SetInt("TotalScore", CollectCoins);
-          players[gameplay.count].GetComponent<m_QuestTrigger>().trigobject.gameObject.SetActive(false);
+          CurrentQuestObject.SetActive(false);
           GetComponent<M_Q_UI>().questUI.QuestComplete.gameObject.SetActive(true);
           GetComponent<M_Q_UI>().questUI.CompleteText.text = "Quest is successfully Completed";
           StartCoroutine(Add1());
@@ -357,7 +358,7 @@ public class QuestManager : MonoBehaviour
           CollectCoins += 200;
           ShowCoins.text = CollectCoins.ToString();
           PlayerPrefs.SetInt("TotalScore", CollectCoins);
-          players[gameplay.count].GetComponent<m_QuestTrigger>().trigobject.GetComponent<bl_MiniMapItem>().Size = 0;
+          CurrentQuestObject.GetComponent<bl_MiniMapItem>().Size = 0;
           StartCoroutine(OffQuestMarker());
           StartCoroutine(SuccessQuest());
           StartCoroutine(Add2());
@@ -373,7 +374,7 @@ public class QuestManager : MonoBehaviour
           CollectCoins += 200;
           ShowCoins.text = CollectCoins.ToString();
           PlayerPrefs.SetInt("TotalScore", CollectCoins);
-          players[gameplay.count].GetComponent<m_QuestTrigger>().trigobject.GetComponent<bl_MiniMapItem>().Size = 0;
+          CurrentQuestObject.GetComponent<bl_MiniMapItem>().Size = 0;
           StartCoroutine(OffQuestMarker());
           StartCoroutine(SuccessQuest());
           StartCoroutine(Add3());
@@ -1196,6 +1197,7 @@ public void CarStop(GameObject car){
 		Screen.lockCursor = true; // mouse inactive with pointer in the mids
 		questM.pause = false;
 		pauseWindow.gameObject.SetActive(false);
+		showGUI();
 	}
 
 // *** Rate Us ***
@@ -1556,7 +1558,7 @@ public void CarStop(GameObject car){
 
   public IEnumerator OffQuestMarker(){
     yield return new WaitForSeconds(0.3f);
-    players[gameplay.count].GetComponent<m_QuestTrigger>().trigobject.gameObject.SetActive(false);
+    CurrentQuestObject.SetActive(false);
   }
 
   public IEnumerator SuccessQuest(){

@@ -36,7 +36,6 @@ public abstract class IslandTest : EngineTest
 		qm = s.questManager;
 		ui = s.gameManager.GetComponent<M_Q_UI>().questUI;
 		Host.Step();
-		qm.ButtonClickFun();
 	}
 
 	protected void Accept(GameObject questTrigger)

@@ -92,6 +92,7 @@ public class QuestTests : IslandTest
 	public void CompletingTheWoodQuestPaysOnceAndSavesIt()
 	{
 		Accept(s.woodQuest);
+		Scenes.Touch(s.player, s.boatQuest);
 		foreach (GameObject wood in s.woods) Scenes.Touch(s.player, wood);
 		Host.Step();
 		Host.Step();
@@ -100,6 +101,7 @@ public class QuestTests : IslandTest
 		Assert.Equal(200, PlayerPrefs.GetInt("TotalScore"));
 		Assert.Equal("200", qm.ShowCoins.text);
 		Assert.False(s.woodQuest.activeSelf);
+		Assert.True(s.boatQuest.activeSelf);
 		Assert.Equal("Quest is successfully Completed", ui.CompleteText.text);
 		Host.Run(1);
 		Assert.Equal(200, PlayerPrefs.GetInt("TotalScore"));
@@ -109,11 +111,16 @@ public class QuestTests : IslandTest
 	public void TheBoatAndFriendsQuestsCompleteAndThenOpenTheBoat()
 	{
 		Accept(s.boatQuest);
+		Scenes.Touch(s.player, s.friendsQuest);
 		Host.PressKey(KeyCode.L);
 		Host.Step();
 		Assert.True(QuestManager.Task1);
+		Assert.Equal(0, s.boatQuest.GetComponent<bl_MiniMapItem>().Size);
+		Host.Run(0.35f);
+		Assert.False(s.boatQuest.activeSelf);
+		Assert.True(s.friendsQuest.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("BoatQuestDone"));
-		Host.Run(14);
+		Host.Run(13.65f);
 		Assert.Equal("You have collect boat parts successfully please go for next task", ui.CompleteText.text);
 
 		Accept(s.friendsQuest);
@@ -264,6 +271,7 @@ public class QuestTests : IslandTest
 		qm.PauseMenu();
 		qm.Resume();
 		Assert.False(qm.pause);
+		Assert.True(qm.canvas.gameObject.activeSelf);
 		qm.Rate();
 		Assert.Equal("market://details?id=" + ids.PACKAGE_NAME, Host.openedURL);
 		qm.setQuestID(3);
@@ -275,6 +283,9 @@ public class QuestTests : IslandTest
 	[Fact]
 	public void HudControlsDoWhatTheirButtonsSay()
 	{
+		Scenes.Touch(s.player, s.woodQuest);
+		s.player.GetComponent<m_QuestTrigger>().QuestOpenbtn.onClick.Invoke();
+		Assert.True(ui.QuestPanel.gameObject.activeSelf);
 		qm.hideGUI();
 		Assert.False(qm.CFPP.activeSelf);
 		qm.showGUI();
