@@ -110,10 +110,6 @@ public class DayNightCircle : MonoBehaviour
     public void f_DaysEnd()
     {
         GetComponent<QuestManager>().Play_ButtonClickSound();
-        // Wipes all saved progress, then seeds full hunger and thirst for the next run.
-        PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetFloat("HungerKey",100);
-        PlayerPrefs.SetFloat("ThirstKey", 100);
 
         StartCoroutine(WaitForMenu());
     }
@@ -123,6 +119,11 @@ public class DayNightCircle : MonoBehaviour
         DaysEndPanel.gameObject.SetActive(false);
         // A short pause before the menu scene loads, so the click sound can start.
         yield return new WaitForSeconds(0.5f);
+        // Wipes all saved progress, then seeds full hunger and thirst for the next run. This comes
+        // after the wait, so nothing the scene saves in the meantime outlives the wipe.
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetFloat("HungerKey",100);
+        PlayerPrefs.SetFloat("ThirstKey", 100);
         SceneManager.LoadScene("MainMenu");
     }
 }

@@ -214,6 +214,8 @@ public class QuestManager : MonoBehaviour
       CfppControl("FIRE",true);
       disableEnemies();
       StartCoroutine(VehicleCamJerk());
+      // The static flags outlive a scene: only the saved keys set them again.
+      Task1 = Task2 = false;
       OffCompleteQuest();
       StartCoroutine(JoystickSpeed());
       CollectCoins = PlayerPrefs.GetInt("TotalScore");

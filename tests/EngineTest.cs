@@ -13,7 +13,6 @@ public abstract class EngineTest : IDisposable
 	{
 		Host.Unload();
 		PlayerPrefs.DeleteAll();
-		QuestManager.Task1 = QuestManager.Task2 = false;
 		gameplay.skipCount = 0;
 	}
 

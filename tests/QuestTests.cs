@@ -159,7 +159,6 @@ public class QuestTests : IslandTest
 		PlayerPrefs.SetInt("FriendsQuestDone", 1);
 		Host.Step();
 		Host.Unload();
-		QuestManager.Task1 = QuestManager.Task2 = false;
 		Scenes again = Scenes.Island();
 		Host.Step();
 		Assert.Equal(new Vector3(3, 1, 4), again.player.transform.position);

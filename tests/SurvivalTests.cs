@@ -141,11 +141,18 @@ public class SurvivalTests : IslandTest
 		Assert.Equal(0, clock.dayCounter.DayCount);
 		Assert.True(clock.DaysEndPanel.gameObject.activeSelf);
 
+		// The next game starts fresh: nothing the scene saves while the menu loads outlives the wipe.
+		s.player.transform.position = new Vector3(3, 1, 4);
+		QuestManager.Task1 = QuestManager.Task2 = true;
 		clock.f_DaysEnd();
+		while (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "MainMenu") Host.Step();
 		Assert.Equal(100, PlayerPrefs.GetFloat("HungerKey"));
-		Assert.False(PlayerPrefs.HasKey("NoOfDays"));
-		Host.Run(0.6f);
-		Assert.Equal("MainMenu", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+		Assert.False(PlayerPrefs.HasKey("NoOfDays") || PlayerPrefs.HasKey("Posx") || PlayerPrefs.HasKey("D_N_Key"));
+		Host.Unload();
+		Scenes again = Scenes.Island();
+		Host.Step();
+		Assert.Equal(new Vector3(10, 0, 5), again.player.transform.position);
+		Assert.False(again.questManager.BoatObjects.transform.GetChild(1).GetComponent<BoxCollider>().enabled);
 	}
 
 	[Fact]
