@@ -46,7 +46,8 @@ public class DialogueManager : MonoBehaviour {
 		currentChat = chat;
 	}
 
-	// Runs from the given message to the first empty one.
+	// Runs from the given message to the first empty one, clearing each message as it shows it, so a
+	// shorter chat copied in later does not run on into this one's lines.
 	IEnumerator ShowDialogues(int from){
 		Dialogue[] dialogues = allLevelDialogues [0].dialogues;
 		dialoguePanel.gameObject.SetActive (true);
@@ -55,6 +56,7 @@ public class DialogueManager : MonoBehaviour {
 				actorImage.sprite = characters [(int)dialogues [i].actor];
 			}
 			messageText.text = dialogues [i].message;
+			dialogues [i].message = null;
 			yield return new WaitForSeconds (messageTime);
 		}
 		dialoguePanel.gameObject.SetActive (false);

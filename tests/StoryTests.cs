@@ -32,15 +32,22 @@ public class StoryTests : IslandTest
 	[Fact]
 	public void TheChatGivesTheControlsBackAtItsEnd()
 	{
+		iChatC chat = s.friends[1].GetComponent<iChatC>();
+		chat.dialogues = new[] { chat.dialogues[0], chat.dialogues[1], new iChatC.Dialogues { dialogue = "Hurry!" } };
 		Scenes.Touch(s.player, s.friends[1]);
 		Host.Step();
 		Assert.True(dialogue.dialoguePanel.gameObject.activeSelf);
 		Assert.Equal(0, qm.GetComponent<dogsactive>().joystick.GetComponent<EasyJoystick>().speed.y);
-		Host.Run(6.1f);
+		Host.Run(9.1f);
 		Assert.False(dialogue.dialoguePanel.gameObject.activeSelf);
 		Assert.False(s.friends[1].activeSelf);
 		Assert.Equal(1.5f, qm.GetComponent<dogsactive>().joystick.GetComponent<EasyJoystick>().speed.y);
 		Assert.True(s.player.GetComponent<PlayerInputControllerC>().enabled);
+
+		// A shorter chat after it shows its own two lines only.
+		Scenes.Touch(s.player, s.friends[2]);
+		Host.Run(6.1f);
+		Assert.False(dialogue.dialoguePanel.gameObject.activeSelf);
 	}
 
 	[Fact]
