@@ -14,7 +14,7 @@ public class Scenes
 	public QuestManager questManager;
 
 	// Island
-	public GameObject woodQuest, boatQuest, friendsQuest, tutorialQuest, apple, bag, bridge, water, finalBoat, waterBottle, fruit, cutscene;
+	public GameObject woodQuest, boatQuest, friendsQuest, tutorialQuest, apple, bag, bridge, water, finalBoat, waterBottle, cutscene;
 	public GameObject[] woods = new GameObject[3], boatParts = new GameObject[4], friends = new GameObject[3], places = new GameObject[3];
 
 	// Classroom
@@ -28,11 +28,14 @@ public class Scenes
 
 	public static readonly string[] itemNames = { "Chalk", "Fruit", "Plate", "Water" };
 
-	/// <summary>Sends OnTriggerEnter both ways, as the physics engine does when two colliders meet.</summary>
+	/// <summary>Sends OnTriggerEnter both ways, as the physics engine does when two colliders meet: only while both
+	/// objects are active and both colliders are on.</summary>
 	public static void Touch(GameObject a, GameObject b, string message = "OnTriggerEnter")
 	{
-		a.SendMessage(message, b.GetComponent<Collider>());
-		b.SendMessage(message, a.GetComponent<Collider>());
+		Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+		if (!a.activeInHierarchy || !b.activeInHierarchy || !ca.enabled || !cb.enabled) return;
+		a.SendMessage(message, cb);
+		b.SendMessage(message, ca);
 	}
 
 	static GameObject Obj(string name, GameObject parent, bool active = true, string tag = "Untagged")
@@ -129,7 +132,8 @@ public class Scenes
 		dogs.currentModel = model;
 		dogs.playerCamera = cameraObject;
 		dogs.actionCam = Obj("Action camera", root, false);
-		dogs.joystick = Obj("Joystick", hud);
+		// Outside the HUD canvas: hideGUI takes the joystick away through disableComponents, not by hiding it.
+		dogs.joystick = Obj("Joystick", root);
 		dogs.joystick.AddComponent<EasyJoystick>();
 
 		Canvas hudCanvas = hud.AddComponent<Canvas>();
@@ -149,11 +153,12 @@ public class Scenes
 		dialogue.characters = new Sprite[0];
 
 		M_Q_UI questUI = gm.AddComponent<M_Q_UI>();
+		Image questPanel = Add<Image>("Quest panel", ui, false);
 		questUI.questUI = new M_Q_UI.QuestUI
 		{
-			QuestPanel = Add<Image>("Quest panel", ui, false),
+			QuestPanel = questPanel,
 			QuestComplete = Add<Image>("Quest complete", ui, false),
-			questImages = new[] { Add<Image>("Boat quest image", ui, false), Add<Image>("Friends quest image", ui, false) },
+			questImages = new[] { Add<Image>("Boat quest image", questPanel.gameObject, false), Add<Image>("Friends quest image", questPanel.gameObject, false) },
 		};
 		questUI.questUI.QuestText = Add<Text>("Quest text", questUI.questUI.QuestPanel.gameObject);
 		questUI.questUI.CompleteText = Add<Text>("Complete text", questUI.questUI.QuestComplete.gameObject);
@@ -192,6 +197,7 @@ public class Scenes
 		qm.pauseWindow = Add<Image>("Pause", ui, false);
 		qm.infoBox = Panel("Info box", ui);
 		qm.infoBoxOk = Btn("Info OK", qm.infoBox.gameObject, qm.StartOk);
+		qm.infoBoxOk.onClick.AddListener(() => qm.infoBox.gameObject.SetActive(false));
 		qm.successBox = Add<Image>("Success", ui, false);
 		qm.failedBox = Add<Image>("Failed", ui, false);
 		qm.skipPanel = Add<Image>("Skip", ui, false);
@@ -254,9 +260,10 @@ public class Scenes
 		qm.MiniMapObject = Add<Canvas>("Minimap", root);
 		qm.offQuestKey = new[] { "WoodQuestDone", "BoatQuestDone", "FriendsQuestDone" };
 		qm.N_ofQuest = new[] { Obj("Quest 0 giver", root), Obj("Quest 1 giver", root), Obj("Quest 2 giver", root) };
-		// The boat: 0 the build view with the parts, 1 the boat with its parts and collider, 2 the build camera.
+		// The boat: 0 the build view with the parts, 1 the final boat with its parts and its collider (on once
+		// Task1 and Task2 are done), 2 the build camera.
 		Obj("Build view", qm.BoatObjects, false);
-		GameObject boat = Obj("Boat", qm.BoatObjects);
+		GameObject boat = Obj("Boat", qm.BoatObjects, true, "FinalBoat");
 		boat.AddComponent<BoxCollider>().enabled = false;
 		Obj("Build camera", qm.BoatObjects, false);
 		for (int i = 0; i < 4; i++)
@@ -310,11 +317,12 @@ public class Scenes
 		s.boatQuest.AddComponent<M_trigobj>().ID = 2;
 		s.friendsQuest.AddComponent<M_trigobj>().ID = 3;
 		foreach (GameObject q in new[] { s.woodQuest, s.boatQuest, s.friendsQuest }) q.AddComponent<bl_MiniMapItem>();
-		for (int i = 0; i < 3; i++) s.woods[i] = Trigger("Wood " + i, world, "Wood", new Vector3(20 + i, 0, 10));
+		// The woods and boat parts are out only while their quest's zone is on.
+		for (int i = 0; i < 3; i++) s.woods[i] = Trigger("Wood " + i, qm.zone1enemies, "Wood", new Vector3(20 + i, 0, 10));
 
 		for (int i = 0; i < 4; i++)
 		{
-			s.boatParts[i] = Marked("Boat part pickup " + i, world, "Boat", new Vector3(30 + i, 0, 10));
+			s.boatParts[i] = Marked("Boat part pickup " + i, qm.zone3enemies, "Boat", new Vector3(30 + i, 0, 10));
 			s.boatParts[i].AddComponent<SetID>().ID = i;
 		}
 
@@ -338,22 +346,22 @@ public class Scenes
 		s.friends[0].GetComponent<iChatC>().screenFadeBeforeDialog = true;
 		s.friends[0].AddComponent<PlayerItemsStatus>().items = new[] { s.player.GetComponent<WeaponSwitch>().weapons[1] };
 
-		s.apple = Trigger("Apple", world, "Apple", new Vector3(3, 0, 3));
+		// The apple is the fruit slot's pickup.
+		s.apple = Marked(itemNames[1], world, "Apple", new Vector3(3, 0, 3));
 		s.bag = Trigger("Bag", world, "BagPick", new Vector3(6, 0, 3));
 		s.bag.SetActive(false);
 		s.bridge = Trigger("Bridge", world, "WaterFill", new Vector3(50, 0, 0));
-		s.finalBoat = Trigger("Final boat", world, "FinalBoat", new Vector3(60, 0, 0));
+		s.finalBoat = qm.BoatObjects.transform.GetChild(1).gameObject;
 		s.water = Trigger("Sea", world, "Untagged", new Vector3(0, -1, 60));
 		s.water.layer = LayerMask.NameToLayer("Swim");
 		s.waterBottle = Marked("Water", world, "Untagged", new Vector3(8, 0, 8));
-		s.fruit = Marked("Fruit", world, "Untagged", new Vector3(9, 0, 8));
-		foreach (GameObject item in new[] { s.fruit, s.waterBottle }) item.AddComponent<PickItem>().GameManager = s.gameManager;
+		foreach (GameObject item in new[] { s.apple, s.waterBottle }) item.AddComponent<PickItem>().GameManager = s.gameManager;
 		s.waterBottle.GetComponent<PickItem>().ID = 3;
-		s.fruit.GetComponent<PickItem>().ID = 1;
+		s.apple.GetComponent<PickItem>().ID = 1;
 
 		TutorialPanel tutorial = s.player.AddComponent<TutorialPanel>();
-		GameObject tutorialUI = Obj("Tutorial canvas", s.root, false);
-		tutorial.TutorialCanvas = tutorialUI.AddComponent<Canvas>();
+		GameObject tutorialUI = Obj("Tutorial panels", s.root);
+		tutorial.TutorialCanvas = Add<Canvas>("Tutorial canvas", s.root, false);
 		tutorial.ApplePanel = Add<Image>("Apple panel", tutorialUI, false);
 		tutorial.QuestPanelTutorial = Add<Image>("Tutorial quest panel", tutorialUI, false);
 		tutorial.questinfotutorial = Add<Image>("Tutorial quest info", tutorialUI, false);
@@ -413,7 +421,9 @@ public class Scenes
 		ThrowAtC thrower = s.player.AddComponent<ThrowAtC>();
 		thrower.model = s.model;
 		thrower.attackPoint = Obj("Hand", s.model).transform;
-		thrower.mainThrowPoint = s.player.transform;
+		LookAtAim throwPoint = Add<LookAtAim>("Throw point", s.player);
+		throwPoint.target = s.aim.transform;
+		thrower.mainThrowPoint = throwPoint.transform;
 		thrower.target = s.aim.transform;
 		thrower.projectile = s.chalk;
 		s.throwButton = Btn("Throw", s.canvas, s.gameManager.GetComponent<ControlEventHandler>().Throw);

@@ -45,7 +45,8 @@ public class ClassroomTests : EngineTest
 		GameObject chalk = LastChalk();
 		Assert.Null(chalk.transform.parent);
 		Assert.True(chalk.GetComponent<Rigidbody>().useGravity);
-		Assert.Equal(s.player.transform.forward * 50, chalk.GetComponent<Rigidbody>().force);
+		Transform throwPoint = s.player.GetComponent<ThrowAtC>().mainThrowPoint;
+		Assert.True(Vector3.Distance((s.aim.transform.position - throwPoint.position).normalized * 50, chalk.GetComponent<Rigidbody>().force) < 0.01f);
 		Assert.Equal(s.aim.transform.position, chalk.GetComponent<Rigidbody>().forcePosition);
 		Assert.Contains(qm.GetComponent<SoundContainer>().throwChalkSound, qm.GetComponent<AudioSource>().played);
 		Scenes.Touch(chalk, s.teacher);

@@ -28,6 +28,9 @@ public class SurvivalTests : IslandTest
 		Scenes.Touch(s.player, s.apple);
 		Assert.True(tutorial.ApplePanel.gameObject.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("appleoff"));
+		Host.Run(0.4f);
+		Scenes.Touch(s.player, s.apple);
+		Assert.Equal(1, inventory.inventItems[1].itemCount);
 		tutorial.OpenInvent();
 		Assert.True(inventory.inventUI.InventPanel.gameObject.activeSelf);
 		tutorial.CloseInvent();
@@ -58,11 +61,11 @@ public class SurvivalTests : IslandTest
 	[Fact]
 	public void PickedItemsFillTheirSlotsAndConsumingUsesThem()
 	{
-		Scenes.Touch(s.player, s.fruit);
+		Scenes.Touch(s.player, s.apple);
 		Assert.Equal(1, PlayerPrefs.GetInt("Fruit"));
-		Assert.Equal(0, s.fruit.GetComponent<bl_MiniMapItem>().Size);
+		Assert.Equal(0, s.apple.GetComponent<bl_MiniMapItem>().Size);
 		Host.Run(0.4f);
-		Assert.False(s.fruit.activeSelf);
+		Assert.False(s.apple.activeSelf);
 		Scenes.Touch(s.player, s.waterBottle);
 		Assert.Equal("5", inventory.inventItems[3].ItemText.text);
 
@@ -115,6 +118,11 @@ public class SurvivalTests : IslandTest
 		Assert.False(s.woods[0].activeSelf);
 		Assert.Equal(2, qm.getTargetsAmount()[0]);
 
+		// A boat part is out of reach until its quest starts.
+		Scenes.Touch(s.player, s.boatParts[1]);
+		Assert.Equal(0, s.player.GetComponent<PickQuestItem>().pickID);
+		Assert.True(qm.canvas.gameObject.activeSelf);
+		Accept(s.boatQuest);
 		Scenes.Touch(s.player, s.boatParts[1]);
 		Assert.Equal(1, s.player.GetComponent<PickQuestItem>().pickID);
 		Assert.Equal(0, s.boatParts[1].GetComponent<bl_MiniMapItem>().Size);
@@ -191,6 +199,12 @@ public class SurvivalTests : IslandTest
 	[Fact]
 	public void TheFinalBoatCongratulates()
 	{
+		// Closed to a fresh game: its collider comes on once both main tasks are done.
+		Scenes.Touch(s.player, s.finalBoat);
+		Host.Run(4.1f);
+		Assert.False(clock.DaysEndPanel.gameObject.activeSelf);
+		QuestManager.Task1 = QuestManager.Task2 = true;
+		Host.Step();
 		Scenes.Touch(s.player, s.finalBoat);
 		Assert.False(qm.canvas.gameObject.activeSelf);
 		Host.Run(1.1f);
