@@ -335,7 +335,7 @@ public class QuestManager : MonoBehaviour
           // Marks the quest as done in PlayerPrefs. OffCompleteQuest reads these keys on the next
           // Start to hide finished quests.
           PlayerPrefs.SetInt(offQuestKey[questId],1);
-          CollectCoins += 200;
+          CollectCoins = PlayerPrefs.GetInt("TotalScore") + 200;
           ShowCoins.text = CollectCoins.ToString();
           PlayerPrefs.SetInt("TotalScore", CollectCoins);
           CurrentQuestObject.SetActive(false);
@@ -357,7 +357,7 @@ public class QuestManager : MonoBehaviour
           // OpenInfoPanel treat key 1 as the boat quest and key 2 as the friends quest, so the
           // index must stay one below questId here.
           PlayerPrefs.SetInt(offQuestKey[1],1);
-          CollectCoins += 200;
+          CollectCoins = PlayerPrefs.GetInt("TotalScore") + 200;
           ShowCoins.text = CollectCoins.ToString();
           PlayerPrefs.SetInt("TotalScore", CollectCoins);
           CurrentQuestObject.GetComponent<bl_MiniMapItem>().Size = 0;
@@ -373,7 +373,7 @@ public class QuestManager : MonoBehaviour
           GetComponent<Quests>().allQuests[questId].complete = true;
           // Quest 3 saves under offQuestKey[2], the friends-quest key. See the note for quest 2.
           PlayerPrefs.SetInt(offQuestKey[2],1);
-          CollectCoins += 200;
+          CollectCoins = PlayerPrefs.GetInt("TotalScore") + 200;
           ShowCoins.text = CollectCoins.ToString();
           PlayerPrefs.SetInt("TotalScore", CollectCoins);
           CurrentQuestObject.GetComponent<bl_MiniMapItem>().Size = 0;
@@ -531,8 +531,8 @@ public class QuestManager : MonoBehaviour
   // *** when all quest is completed ***
 	public void questProgression() 
 	{
-    // Sets the saved total to exactly 1000 instead of adding to it.
-    int totalScore = 1000;
+    // Adds 1000 to the saved total.
+    int totalScore = PlayerPrefs.GetInt("TotalScore") + 1000;
     PlayerPrefs.SetInt("TotalScore", totalScore);
 
     leavingImage.gameObject.SetActive(true);
@@ -1451,7 +1451,7 @@ public void CarStop(GameObject car){
       for(int i = 0; i <= 3; i++){
           BoatObjects.gameObject.transform.GetChild(1).GetChild(i).gameObject.SetActive(true);
       }
-      GetComponent<Quests>().allQuests[1].complete = true;
+      GetComponent<Quests>().allQuests[2].complete = true;
     }
     if(PlayerPrefs.GetInt(offQuestKey[2]) == 1){
       Task2 = true;
@@ -1460,7 +1460,7 @@ public void CarStop(GameObject car){
           PlayerFriends[i].gameObject.SetActive(true);
           PlayerFriends[i].GetComponent<AIfriendC>().enabled = true;
       }
-      GetComponent<Quests>().allQuests[2].complete = true;
+      GetComponent<Quests>().allQuests[3].complete = true;
     }
     
     if(PlayerPrefs.GetInt(stores) == 1){

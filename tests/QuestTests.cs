@@ -91,6 +91,8 @@ public class QuestTests : IslandTest
 	[Fact]
 	public void CompletingTheWoodQuestPaysOnceAndSavesIt()
 	{
+		s.bag.SetActive(true);
+		Scenes.Touch(s.player, s.bag);
 		Accept(s.woodQuest);
 		Scenes.Touch(s.player, s.boatQuest);
 		foreach (GameObject wood in s.woods) Scenes.Touch(s.player, wood);
@@ -98,13 +100,13 @@ public class QuestTests : IslandTest
 		Host.Step();
 		Assert.True(s.gameManager.GetComponent<Quests>().allQuests[0].complete);
 		Assert.Equal(1, PlayerPrefs.GetInt("WoodQuestDone"));
-		Assert.Equal(200, PlayerPrefs.GetInt("TotalScore"));
-		Assert.Equal("200", qm.ShowCoins.text);
+		Assert.Equal(400, PlayerPrefs.GetInt("TotalScore"));
+		Assert.Equal("400", qm.ShowCoins.text);
 		Assert.False(s.woodQuest.activeSelf);
 		Assert.True(s.boatQuest.activeSelf);
 		Assert.Equal("Quest is successfully Completed", ui.CompleteText.text);
 		Host.Run(1);
-		Assert.Equal(200, PlayerPrefs.GetInt("TotalScore"));
+		Assert.Equal(400, PlayerPrefs.GetInt("TotalScore"));
 	}
 
 	[Fact]
@@ -168,6 +170,8 @@ public class QuestTests : IslandTest
 		Assert.False(again.boatQuest.activeSelf);
 		Assert.True(again.questManager.BoatObjects.transform.GetChild(1).GetChild(3).gameObject.activeSelf);
 		Assert.True(again.questManager.PlayerFriends[2].GetComponent<AIfriendC>().enabled);
+		Quests quests = again.gameManager.GetComponent<Quests>();
+		Assert.True(!quests.allQuests[1].complete && quests.allQuests[2].complete && quests.allQuests[3].complete);
 		Assert.False(again.questManager.SphereApple.activeSelf);
 		Assert.True(again.questManager.canvas.gameObject.activeSelf);
 	}
@@ -205,9 +209,10 @@ public class QuestTests : IslandTest
 		qm.showSuccessBox();
 		Assert.True(qm.rateBox.gameObject.activeSelf);
 		Assert.Equal(0, Time.timeScale);
+		PlayerPrefs.SetInt("TotalScore", 400);
 		qm.hideSuccessStartNext();
 		Assert.Equal(1, Time.timeScale);
-		Assert.Equal(1000, PlayerPrefs.GetInt("TotalScore"));
+		Assert.Equal(1400, PlayerPrefs.GetInt("TotalScore"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Quest"));
 		Assert.Equal("InAppPurchase", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 
