@@ -26,10 +26,11 @@ public class ThrowAtC : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The manager parameter hides the field set in Start, so this method uses the caller's value.
+	/// Without a manager argument, the QuestManager found in Start is used.
 	/// </summary>
 	public void Throw (GameObject aim = null, QuestManager manager = null)
 	{
+		if (manager == null) manager = this.manager;
 		if (allowThrow == true) 
 		{
 			model.GetComponent<Animator> ().Play ("Throw");                                                 // Trigger play animation
@@ -63,9 +64,9 @@ public class ThrowAtC : MonoBehaviour {
 
 		chalk.transform.parent = null;                                                                      // unparent chalk for physics added to rgdBody
 
-		// A force of 50 along mainThrowPoint's forward, applied at the aim position, so an
-		// off-centre point also spins the chalk.
-		chalk.GetComponent<Rigidbody>().AddForceAtPosition(mainThrowPoint.forward * 50, aimObj.transform.position);			// apply force to rgdBody
+		// A force of 50 along mainThrowPoint's forward, applied at the aim position (without an aim,
+		// at the chalk itself), so an off-centre point also spins the chalk.
+		chalk.GetComponent<Rigidbody>().AddForceAtPosition(mainThrowPoint.forward * 50, aimObj ? aimObj.transform.position : chalk.transform.position);			// apply force to rgdBody
 		chalk.GetComponent<Rigidbody> ().useGravity = true;																	// gravity = true
 
 		// The HUD aim and throwing come back 3 s after release.

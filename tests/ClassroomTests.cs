@@ -71,6 +71,20 @@ public class ClassroomTests : EngineTest
 	}
 
 	[Fact]
+	public void AThrowWithoutAimOrManagerStillReleasesAndComesBack()
+	{
+		s.player.GetComponent<ThrowAtC>().Throw();
+		Host.Run(0.55f);
+		GameObject chalk = LastChalk();
+		Assert.Null(chalk.transform.parent);
+		Assert.Equal(chalk.transform.position, chalk.GetComponent<Rigidbody>().forcePosition);
+		Assert.Contains(qm.GetComponent<SoundContainer>().throwChalkSound, qm.GetComponent<AudioSource>().played);
+		Host.Run(3);
+		s.player.GetComponent<ThrowAtC>().Throw();
+		Assert.NotSame(chalk, LastChalk());
+	}
+
+	[Fact]
 	public void AHitMakesTheTeacherLookAroundAndCountsTheChalkOnce()
 	{
 		GameObject chalk = Throw();
