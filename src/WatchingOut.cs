@@ -29,7 +29,7 @@ public class WatchingOut : MonoBehaviour {
 			Vector3 forward = origins[i].transform.TransformDirection (Vector3.forward);            // Send Ray from observer
 			Debug.DrawRay(origins[i].transform.position, forward * rayDistance, Color.green);		// draw in scene view
 			origins[i].GetComponent<LineRenderer>().SetPosition(0, origins[i].transform.position);
-			origins[i].GetComponent<LineRenderer>().SetPosition(1, forward);						// draw in game view
+			origins[i].GetComponent<LineRenderer>().SetPosition(1, origins[i].transform.position + forward * rayDistance);						// draw in game view
 			// Only the first collider along the ray counts, so nearer objects hide the player.
 			// Detection repeats on every frame the ray hits.
 			if (Physics.Raycast (origins[i].transform.position, forward, out hit, rayDistance) && hit.collider.tag == "Player")

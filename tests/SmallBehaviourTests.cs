@@ -132,6 +132,7 @@ public class SmallBehaviourTests : EngineTest
 		rock.transform.position = new Vector3(0, 0, 10);
 		Host.Step();
 		Assert.Equal(15, guard.GetComponent<AIsetC>().detectRange);
+		Assert.Equal(new Vector3(0, 0, 50), guard.origins[0].GetComponent<LineRenderer>().GetPosition(1));
 		rock.SetActive(false);
 		Host.Step();
 		Assert.Equal(198, guard.GetComponent<AIsetC>().approachDistance);
