@@ -60,7 +60,6 @@ public class DayNightCircle : MonoBehaviour
         // GUI hidden on every later frame too.
         if (dayCounter.DayCount < 1)
         {
-            DayNightImage.fillAmount = DayNightImage.fillAmount;
             DayNightImage.gameObject.SetActive(false);
             DaysEndPanel.gameObject.SetActive(true);
             GetComponent<QuestManager>().hideGUI();

@@ -8,7 +8,6 @@ public class M_trigobj : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		ID = ID;
 	}
 	
 	// Update is called once per frame

@@ -790,31 +790,24 @@ public class QuestManager : MonoBehaviour
   // will set the position to the target.
 	private void settingPositions() 
 	{
-      float x = players[gameplay.count].gameObject.transform.eulerAngles.x;
-      float y = players[gameplay.count].gameObject.transform.eulerAngles.y;
-      float z = players[gameplay.count].gameObject.transform.eulerAngles.z;
-
       Vector3 pos;
       pos.x = PlayerPrefs.GetFloat("Posx");
       pos.y = PlayerPrefs.GetFloat("Posy");
       pos.z = PlayerPrefs.GetFloat("Posz");
 
-      // The Quaternion fields only hold three saved Euler angles in degrees. The rotation itself
-      // is built with Quaternion.Euler below.
-      Quaternion rot;
+      // The three saved Euler angles, in degrees.
+      Vector3 rot;
       rot.x = PlayerPrefs.GetFloat("Posxr");
       rot.y = PlayerPrefs.GetFloat("Posyr");
       rot.z = PlayerPrefs.GetFloat("Poszr");
       
-      players[gameplay.count].gameObject.transform.position = new Vector3(pos.x,pos.y,pos.z);
+      players[gameplay.count].gameObject.transform.position = pos;
       players[gameplay.count].gameObject.transform.rotation = Quaternion.Euler(rot.x,rot.y,rot.z);
 
 	}
 	// main logic to start each quest.
 	public void getQuest(int questId) 
 	{
-    	int startTarget = 0;
-
 	    if(PlayerPrefs.GetInt("FreeMode") == 1){
 	      questId = 11;
 	    }

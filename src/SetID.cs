@@ -8,6 +8,5 @@ public class SetID : MonoBehaviour {
 	public int ID;
 	// Use this for initialization
 	void Start () {
-		ID = ID;
 	}
 }
