@@ -827,7 +827,7 @@ public class QuestManager : MonoBehaviour
 		if(questId == 0)
 		{ 
       GetComponent<M_Q_UI>().questUI.QuestPanel.gameObject.SetActive(true);
-      GetComponent<M_Q_UI>().questUI.QuestText.text = GetComponent<Quests>().allQuests[questId].statement;
+      GetComponent<M_Q_UI>().questUI.QuestText.text = GetComponent<Quests>().allQuests[questId].statement.ToString();
 			zone1enemies.gameObject.SetActive(true);
 		}
 
@@ -1067,7 +1067,7 @@ public class QuestManager : MonoBehaviour
 				Amount[i]--;
 				for(int j=0; j<animals.Length; j++) {
 					// Updates only the first animal whose object name equals the target name.
-					if(animals[j].gameObject.name.ToString().Equals(targetName)) {
+					if(animals[j].gameObject.name.Equals(targetName)) {
 					animals[j].gameObject.GetComponentInChildren<Text>().text = Amount[i].ToString();
 					break;
 					}
@@ -1207,7 +1207,7 @@ public void CarStop(GameObject car){
 	IEnumerator ShowExtraInfoForSeconds(float delay, string text) 
 	{
 		extraInfo.gameObject.SetActive(true);
-		extraInfo.GetComponent<Text>().text = text;
+		extraInfo.text = text;
 		
 		yield return new WaitForSeconds(delay);
 
@@ -1285,7 +1285,6 @@ public void CarStop(GameObject car){
 
 	// sccuess dispaly quest
 	public void showSuccessBox() {
-		int questId = GetComponent<QuestManager>().getQuestID();
 		if(questId == 2 || questId == 8)
 		{
 			rateBox.gameObject.SetActive(true);

@@ -66,7 +66,7 @@ static public class TWTools
 
     static public GameObject AddChild(GameObject parent, GameObject prefab)
     {
-        GameObject go = GameObject.Instantiate(prefab) as GameObject;
+        GameObject go = GameObject.Instantiate(prefab);
 
         if (go != null && parent != null)
         {

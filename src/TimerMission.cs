@@ -47,7 +47,7 @@ public class TimerMission : MonoBehaviour {
 
 		// Shows the value before it is decremented. With maxtime 10 the text reads 10 after one
 		// second and 0 after eleven.
-		timeText.GetComponent<Text>().text = counter.ToString();								// display time -> convert int to string -> set int include counter
+		timeText.text = counter.ToString();								// display time -> convert int to string -> set int include counter
 
 		if (counter > 0) 															// count down <- don't change logic!
 		{
@@ -56,7 +56,7 @@ public class TimerMission : MonoBehaviour {
 		} else if (questM && questM.succeed == false) 								// if counter <= 0 && questM ref == true && not succeeded?
 		{
 			questM.GameOver ();														// gameover state -> reload scene
-			timeText.GetComponent<Text>().text = "Time Over";							// display timeOver
+			timeText.text = "Time Over";							// display timeOver
 		}
 	}
 }

@@ -264,7 +264,7 @@ public class iChatC : MonoBehaviour
 	public void ExecuteDialogues()
 	{
 		// Then it is executed.
-		dialogManager.ExecuteDialogues(dialogues.Length - dialogues.Length);
+		dialogManager.ExecuteDialogues(0);
 		// Marks this as a touch-started chat rather than a level-start chat, and hands this object
 		// to DialogueManager as the current chat.
 		dialogManager.levelStarter = false;
@@ -282,7 +282,7 @@ public class iChatC : MonoBehaviour
 		{
 			// This runs on every Player entry, even when buttonInteract leaves the dialogue to a
 			// button press.
-			questManager.GetComponent<QuestManager>().reached("Hero");
+			questManager.reached("Hero");
 
 			if(buttonInteract == false)
 			{
