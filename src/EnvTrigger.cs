@@ -25,35 +25,35 @@ public class EnvTrigger : MonoBehaviour {
         {
             // Each "Extra" trigger needs a SetID; its ID picks which EnvPatch objects turn on or
             // off, and IDs outside 0..5 change nothing.
-            int other1 = other.gameObject.GetComponent<SetID>().ID;
+            int patchId = other.gameObject.GetComponent<SetID>().ID;
 
-            if (other1 == 0)
+            if (patchId == 0)
             {
                 EnvPatch[1].gameObject.SetActive(true);
                 EnvPatch[0].gameObject.SetActive(false);
             }
-            if (other1 == 1)
+            if (patchId == 1)
             {
                 EnvPatch[0].gameObject.SetActive(true);
                 EnvPatch[1].gameObject.SetActive(false);
                 EnvPatch[1].gameObject.SetActive(false);
             }
-            if (other1 == 2)
+            if (patchId == 2)
             {
                 EnvPatch[2].gameObject.SetActive(true);
                 EnvPatch[0].gameObject.SetActive(false);
             }
-            if (other1 == 3)
+            if (patchId == 3)
             {
                 EnvPatch[2].gameObject.SetActive(false);
                 EnvPatch[1].gameObject.SetActive(false);
                 EnvPatch[0].gameObject.SetActive(true);
             }
-            if (other1 == 4)
+            if (patchId == 4)
             {
                 EnvPatch[1].gameObject.SetActive(true);
             }
-            if (other1 == 5)
+            if (patchId == 5)
             {
                 EnvPatch[2].gameObject.SetActive(true);
             }

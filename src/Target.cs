@@ -6,8 +6,8 @@ public class Target : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Keeps the last active Player-tagged object; if none is active, Update never turns.
-		GameObject[] gm = GameObject.FindGameObjectsWithTag ("Player");
-		foreach (GameObject player in gm)
+		GameObject[] players = GameObject.FindGameObjectsWithTag ("Player");
+		foreach (GameObject player in players)
 		{
 			if (player.activeSelf)
 			{
