@@ -827,7 +827,7 @@ public class QuestManager : MonoBehaviour
 		if(questId == 0)
 		{ 
       GetComponent<M_Q_UI>().questUI.QuestPanel.gameObject.SetActive(true);
-      GetComponent<M_Q_UI>().questUI.QuestText.text = GetComponent<Quests>().allQuests[questId].statement.ToString();
+      GetComponent<M_Q_UI>().questUI.QuestText.text = GetComponent<Quests>().allQuests[questId].statement;
 			zone1enemies.gameObject.SetActive(true);
 		}
 
